@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ResetCounter : MonoBehaviour
+{
+    private void OnEnable()
+    {
+            AnswerValues.INCORRECT_COUNTER = 0;
+            Debug.Log("CORRECT COUNTER: " + AnswerValues.INCORRECT_COUNTER);
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class FlashInfoSetter : MonoBehaviour
+{
+    public void Activate()
+    {
+        PlayerPrefs.SetInt("ENABLE", 1);
+    }
+}
