@@ -7,7 +7,7 @@ public class ValiderView : MonoBehaviour
     private QuizPanelView PanelView;
 
     [SerializeField]
-    private QuestionModel Model;
+    private Initializer Model;
 
     [SerializeField]
     private Toggle[] Answers;
@@ -32,9 +32,10 @@ public class ValiderView : MonoBehaviour
 
     public void OnClick()
     {
+        int correctIndex = Model.GetModel().CorrectIndices[PanelView.GetCurrentIndex()];
         for (int i = 0; i < Answers.Length; ++i)
         {
-            if ((Answers[i].isOn && !Model.CorrectIndices.Contains(i)) || (!Answers[i].isOn && Model.CorrectIndices.Contains(i)))
+            if ((Answers[i].isOn && i != correctIndex) || (!Answers[i].isOn && i == correctIndex))
             {
                 FalsePanel.SetActive(true);
                 return;

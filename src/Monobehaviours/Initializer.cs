@@ -11,6 +11,7 @@ public class Initializer : MonoBehaviour
 
     void Awake()
     {
+        QuestionModel.Deserialize(out qm, System.IO.Path.Combine(Application.streamingAssetsPath, "Questions.json"));
     }
 
     // Update is called once per frame
