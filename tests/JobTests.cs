@@ -93,6 +93,7 @@ public class JobTests
     {
         Host host = NewGame();
         int accepted = MainMenuActionsAndStaticValues.MandatsStaticValue;
+        int calls = MainMenuActionsAndStaticValues.AppelsDeVendeursStaticValue;
         Do(host, "click VoirRapports");
         Assert.False(Shows(host, "Rapports"));
         Do(host, "click OuvrirVendeurs", "click MaisonDupont");
@@ -110,6 +111,7 @@ public class JobTests
         Assert.Contains("Bravo, le bien entre dans vos mandats !", host.Screen());
         Do(host, "click OkAcceptation", "click Retour");
         Assert.Contains("MandatsAcceptes: " + (accepted + 1), host.Screen());
+        Assert.Contains("AppelsVendeurs: " + (calls - 2), host.Screen());
         Do(host, "click VoirRapports");
         Assert.True(Shows(host, "Rapports"));
     }
@@ -152,11 +154,16 @@ public class JobTests
         Assert.True(Shows(host, "VisiteReussie"));
         Do(host, "click Resultat");
         Assert.True(Shows(host, "AcheteurSatisfait"));
-        Do(host, "click Negocier", "click Resultat");
+        Do(host, "click Terminer", "click AcheteurBernard");
+        Assert.Contains("ScoreAcheteur: 3", host.Screen());
+        Do(host, "click Visiter", "click BienCentreVille", "click Negocier", "click Resultat");
         Assert.True(Shows(host, "AcheteurRavi"));
         Do(host, "click Terminer", "click AcheteurBernard", "click Visiter", "click BienCampagne");
         Assert.True(Shows(host, "VisiteRatee"));
         Assert.False(Shows(host, "VisiteReussie"));
+        Assert.Equal(1, GameData.Instance.AcheteurQuizScore);
+        Do(host, "click BienBanlieue");
+        Assert.Equal(2, GameData.Instance.AcheteurQuizScore);
         Do(host, "click Resultat");
         Assert.True(Shows(host, "AcheteurDecu"));
     }
@@ -202,10 +209,13 @@ public class JobTests
     public void Job12_FlashInfoAndCompromisShowTheQuizOfTheCurrentRound()
     {
         Host host = NewGame();
+        int points = AnswerValues.CORRECT_COUNTER;
         Do(host, "click LireFlashInfo");
         Assert.Contains("Titre: Flash info 1 : les taux remontent", host.Screen());
         Assert.Contains("ChoixB: Il emprunte plus", host.Screen());
-        Do(host, "click ReponseA", "click Continuer");
+        Do(host, "click ReponseA");
+        Assert.Contains("Points: " + (points + 1), host.Screen());
+        Do(host, "click Continuer");
         Assert.Equal(1, PlayerPrefs.GetInt(GameDataManager.FLASHINFO_ROUNDS));
         Assert.False(Shows(host, "LireFlashInfo"));
         Do(host, "click OuvrirVendeurs", "click MaisonDupont", "click Accepter", "click Retour", "click OuvrirMandats", "click MandatDupont", "click SignerCompromis", "click Retour",
@@ -235,8 +245,10 @@ public class JobTests
         Do(host, "click OuvrirVendeurs", "click MaisonDupont", "click Refuser");
         Assert.True(Shows(host, "OkRefus"));
         Assert.True(host.Find<EMOpenCloseMotion>("BulleRefus").IsOpen);
+        Assert.True(host.Find<EMOpenCloseMotion>("EcranVendeurs").IsOpen);
         host.Find<UnityEngine.UI.Button>("Retour").onClick.Invoke();
         PlayerLoop.Step(Host.Frame);
+        Assert.False(host.Find<EMOpenCloseMotion>("EcranVendeurs").IsOpen);
         Assert.False(Shows(host, "MenuPrincipal"));
         Assert.True(Shows(host, "EcranVendeurs"));
         Do(host, "wait 0.3");

@@ -96,6 +96,18 @@ public class RuleTests
     }
 
     [Fact]
+    public void QuizCountersStartAgainWithTheQuiz()
+    {
+        Host host = NewGame();
+        SellerQuiz(host, 4);
+        Do(host, "click Resultat", "click AvisVendeur", "click Terminer");
+        SellerQuiz(host, 0);
+        Assert.Contains("Points: 4", host.Screen());
+        Do(host, "click Resultat");
+        Assert.True(Shows(host, "SansFaute"));
+    }
+
+    [Fact]
     public void WrongAnswerAfterTheFirstQuestionLeavesTheSellerHesitant()
     {
         Host host = NewGame();
