@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Text;
@@ -121,7 +122,7 @@ public class Host
             .Select(go => go.GetComponent<T>()).FirstOrDefault(c => c != null);
     }
 
-    private static System.Collections.Generic.IEnumerable<GameObject> Active(GameObject go)
+    private static IEnumerable<GameObject> Active(GameObject go)
     {
         return go.activeInHierarchy ? new[] { go }.Concat(PlayerLoop.Children(go).SelectMany(Active)) : Enumerable.Empty<GameObject>();
     }

@@ -41,10 +41,6 @@ namespace UnityEngine
             PlayerLoop.roots.Add(this);
         }
 
-        public GameObject() : this("GameObject")
-        {
-        }
-
         public Transform transform { get; }
 
         public bool activeSelf => active;

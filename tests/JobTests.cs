@@ -122,6 +122,8 @@ public class JobTests
         Host host = NewGame();
         Do(host, "click OuvrirVendeurs", "click MaisonLeroy", "click Accepter", "click Retour", "click OuvrirMandats");
         Assert.Equal(new[] { "MandatLeroy" }, Buttons(host, "Group0"));
+        Do(host, "click MandatLeroy", "click SignalerMandat");
+        Assert.True(ScrollRectSnap_Mandate.SelectedElementWasReported());
         Do(host, "click DeuxMandats", "click MandatLeroy", "click RetirerMandat");
         Assert.Equal(new[] { "MandatDupont", "MandatMartin" }, Buttons(host, "Group0"));
         host = Continue();
@@ -137,6 +139,8 @@ public class JobTests
             "click Retour", "click OuvrirAcheteurs");
         Assert.Equal(new[] { "AcheteurBernard", "AcheteurDubois" }, Buttons(host, "Group0"));
         Assert.Equal(new[] { "AcheteurFontaine" }, Buttons(host, "Group2"));
+        Do(host, "click AcheteurDubois", "click SignalerAcheteur");
+        Assert.True(ScrollRectSnap_Persons.SelectedElementWasReported());
         Do(host, "click AcheteurDubois", "click RetirerAcheteur");
         Assert.Equal(new[] { "AcheteurBernard", "AcheteurLambert" }, Buttons(host, "Group0"));
         Assert.False(Shows(host, "Group2"));
