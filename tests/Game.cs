@@ -8,6 +8,9 @@ using Xunit;
 // Plays the example's scene with the example's commands: each game starts on a new scene.
 public static class Game
 {
+    // Takes the first seller's house as a mandate and opens the mandates.
+    public static readonly string[] AcceptDupont = { "click OuvrirVendeurs", "click MaisonDupont", "click Accepter", "click Retour", "click OuvrirMandats" };
+
     public static Host Start(bool clearSave = true)
     {
         if (clearSave)

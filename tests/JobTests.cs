@@ -45,7 +45,8 @@ public class JobTests
     public void Job03_CountersShowAndSaveWhatIsAddedAndTaken()
     {
         Host host = NewGame();
-        Do(host, "click OuvrirVendeurs", "click MaisonDupont", "click Accepter", "click Retour", "click OuvrirMandats", "click PublierAnnonce", "click MandatDupont", "click SignerCompromis",
+        Do(host, AcceptDupont);
+        Do(host, "click PublierAnnonce", "click MandatDupont", "click SignerCompromis",
             "click Retour", "click OuvrirCompromis", "click ConclureVente", "click Retour", "click OuvrirAcheteurs", "click AcheteurBernard", "click RetirerAcheteur", "click Retour");
         string screen = host.Screen();
         foreach (string counter in new[] { "Vendeurs: 4", "Acheteurs: 3", "Mandats: 0", "Compromis: 0", "Ventes: 1" })
@@ -135,7 +136,8 @@ public class JobTests
     public void Job08_BuyersInGroupsOfTwoAddRemoveSaveAndLoad()
     {
         Host host = NewGame();
-        Do(host, "click OuvrirVendeurs", "click MaisonDupont", "click Accepter", "click Retour", "click OuvrirMandats", "click PublierAnnonce", "click NouvelAcheteur",
+        Do(host, AcceptDupont);
+        Do(host, "click PublierAnnonce", "click NouvelAcheteur",
             "click Retour", "click OuvrirAcheteurs");
         Assert.Equal(new[] { "AcheteurBernard", "AcheteurDubois" }, Buttons(host, "Group0"));
         Assert.Equal(new[] { "AcheteurFontaine" }, Buttons(host, "Group2"));
@@ -153,7 +155,8 @@ public class JobTests
     public void Job09_MatchingPropertyPleasesTheBuyerAndAWrongOneDisappoints()
     {
         Host host = NewGame();
-        Do(host, "click OuvrirVendeurs", "click MaisonDupont", "click Accepter", "click Retour", "click OuvrirMandats", "click PublierAnnonce", "click Retour",
+        Do(host, AcceptDupont);
+        Do(host, "click PublierAnnonce", "click Retour",
             "click OuvrirAcheteurs", "click AcheteurBernard", "click Visiter", "click BienCentreVille");
         Assert.True(Shows(host, "VisiteReussie"));
         Do(host, "click Resultat");
@@ -203,7 +206,9 @@ public class JobTests
         Assert.False(Shows(host, "VendeurConvaincu"));
         Do(host, "wait 1");
         Assert.True(Shows(host, "VendeurConvaincu"));
-        Do(host, "click Terminer", "click OuvrirVendeurs", "click MaisonDupont", "click Accepter", "click Retour", "click OuvrirMandats", "click MandatDupont", "click SignerCompromis");
+        Do(host, "click Terminer");
+        Do(host, AcceptDupont);
+        Do(host, "click MandatDupont", "click SignerCompromis");
         Assert.Equal(1, PlayerPrefs.GetInt(GameDataManager.MANDATS_ROUNDS));
         Do(host, "click Retour", "click QuizVendeur");
         Assert.Contains("ScoreVendeur: 0", host.Screen());
@@ -222,7 +227,8 @@ public class JobTests
         Do(host, "click Continuer");
         Assert.Equal(1, PlayerPrefs.GetInt(GameDataManager.FLASHINFO_ROUNDS));
         Assert.False(Shows(host, "LireFlashInfo"));
-        Do(host, "click OuvrirVendeurs", "click MaisonDupont", "click Accepter", "click Retour", "click OuvrirMandats", "click MandatDupont", "click SignerCompromis", "click Retour",
+        Do(host, AcceptDupont);
+        Do(host, "click MandatDupont", "click SignerCompromis", "click Retour",
             "click OuvrirCompromis", "click ReviserCompromis", "click ReponseA", "click Continuer", "click ReviserCompromis");
         Assert.Contains("Question: Que verse souvent l'acheteur à la signature ?", host.Screen());
         Assert.True(Shows(host, "Manche2"));

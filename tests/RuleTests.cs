@@ -44,14 +44,16 @@ public class RuleTests
     public void RoundsAreLoadedOnContinueAndStartAtZeroInANewGame()
     {
         Host host = NewGame();
-        Do(host, "click OuvrirVendeurs", "click MaisonDupont", "click Accepter", "click Retour", "click OuvrirMandats", "click MandatDupont", "click SignerCompromis", "click Retour",
+        Do(host, AcceptDupont);
+        Do(host, "click MandatDupont", "click SignerCompromis", "click Retour",
             "click OuvrirCompromis", "click ReviserCompromis", "click ReponseA", "click Continuer");
         host = Continue();
         Do(host, "click OuvrirCompromis", "click ReviserCompromis");
         Assert.True(Shows(host, "Manche2"));
         host = Start(false);
-        Do(host, "type agence", "click Entrer", "click NouvellePartie", "click OuvrirVendeurs", "click MaisonDupont", "click Accepter", "click Retour", "click OuvrirMandats",
-            "click MandatDupont", "click SignerCompromis", "click Retour", "click OuvrirCompromis", "click ReviserCompromis");
+        Do(host, "type agence", "click Entrer", "click NouvellePartie");
+        Do(host, AcceptDupont);
+        Do(host, "click MandatDupont", "click SignerCompromis", "click Retour", "click OuvrirCompromis", "click ReviserCompromis");
         Assert.True(Shows(host, "Manche1"));
     }
 
