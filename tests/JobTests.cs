@@ -47,7 +47,10 @@ public class JobTests
         Host host = NewGame();
         Do(host, AcceptDupont);
         Do(host, "click PublierAnnonce", "click MandatDupont", "click SignerCompromis",
-            "click Retour", "click OuvrirCompromis", "click ConclureVente", "click Retour", "click OuvrirAcheteurs", "click AcheteurBernard", "click RetirerAcheteur", "click Retour");
+            "click Retour", "click OuvrirCompromis", "click ConclureVente");
+        Assert.True(Shows(host, "MenuPrincipal"));
+        Assert.False(Shows(host, "EcranCompromis"));
+        Do(host, "click OuvrirAcheteurs", "click AcheteurBernard", "click RetirerAcheteur", "click Retour");
         string screen = host.Screen();
         foreach (string counter in new[] { "Vendeurs: 4", "Acheteurs: 3", "Mandats: 0", "Compromis: 0", "Ventes: 1" })
         {
@@ -192,6 +195,8 @@ public class JobTests
         Assert.Contains("Points: 4", host.Screen());
         Do(host, "click Resultat");
         Assert.True(Shows(host, "SansFaute"));
+        Do(host, "click AvisVendeur", "click Terminer", "click QuizVendeur", "click Commencer");
+        Assert.False(Shows(host, "BonneReponse"));
     }
 
     [Fact]
@@ -232,6 +237,10 @@ public class JobTests
             "click OuvrirCompromis", "click ReviserCompromis", "click ReponseA", "click Continuer", "click ReviserCompromis");
         Assert.Contains("Question: Que verse souvent l'acheteur à la signature ?", host.Screen());
         Assert.True(Shows(host, "Manche2"));
+        Do(host, "click ReponseB", "click Continuer", "click ReviserCompromis", "click ReponseB", "click Continuer", "click ReviserCompromis", "click ReponseA", "click Continuer",
+            "click ReviserCompromis", "click Retour");
+        Assert.True(Shows(host, "MenuPrincipal"));
+        Assert.False(Shows(host, "QuizCompromis"));
     }
 
     [Fact]
