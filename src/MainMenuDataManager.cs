@@ -29,7 +29,7 @@ public class MainMenuDataManager : MonoBehaviour
         {
             if (instanceManager == null)
             {
-                instanceManager = new MainMenuDataManager();
+                instanceManager = FindObjectOfType<MainMenuDataManager>();
             }
 
             return instanceManager;
@@ -50,7 +50,7 @@ public class MainMenuDataManager : MonoBehaviour
         else
         {
             SaveValueToPlayerPrefs(key, defaultValue);
-            return 0;
+            return defaultValue;
         }
     }
 

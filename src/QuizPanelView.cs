@@ -23,6 +23,10 @@ public class QuizPanelView : MonoBehaviour
     private void SetValues(int index)
     {
         Question.text = Model.GetModel().Questions[index];
+        foreach (Text answer in Answers)
+        {
+            answer.text = "";
+        }
         for (int i = 0; i < Model.GetModel().AnswerList[index].Answers.Count; ++i)
         {
             Answers[i].text = Model.GetModel().AnswerList[index].Answers[i];

@@ -16,6 +16,17 @@ namespace UnityEngine
             return (T)(Object)PlayerLoop.Clone(original as GameObject);
         }
 
+        // The first behaviour of that type on an active object.
+        public static T FindObjectOfType<T>() where T : Object
+        {
+            var behaviours = new List<MonoBehaviour>();
+            foreach (GameObject root in PlayerLoop.roots)
+            {
+                PlayerLoop.Collect(root, behaviours);
+            }
+            return behaviours.OfType<T>().FirstOrDefault();
+        }
+
         public static void Destroy(Object obj)
         {
             if (obj is GameObject go)

@@ -60,7 +60,7 @@ namespace UnityEngine
             }
         }
 
-        private static void Collect(GameObject go, List<MonoBehaviour> into)
+        internal static void Collect(GameObject go, List<MonoBehaviour> into)
         {
             if (go.activeInHierarchy)
             {

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -80,9 +82,13 @@ public class RuleTests
         {
             Do(host, "toggle " + right, "click Valider", "click Suivant");
         }
+        var log = new StringWriter();
+        Console.SetError(log);
         Do(host, new[] { answer, "click Valider" }.Where(c => c != null).ToArray());
+        Console.SetError(new StreamWriter(Console.OpenStandardError()) { AutoFlush = true });
         Assert.True(Shows(host, panel));
         Assert.True(Shows(host, "Bilan3"));
+        Assert.DoesNotContain("is null", log.ToString());
     }
 
     [Theory]
@@ -137,9 +143,10 @@ public class RuleTests
     [Theory]
     [InlineData(new[] { KF.ECOLE, KF.TRANSPORT }, 210000, 3, true)]
     [InlineData(new[] { KF.ECOLE, KF.JARDIN }, 210000, 3, false)]
-    [InlineData(new[] { KF.ECOLE, KF.TRANSPORT }, 200000, 3, false)]
-    [InlineData(new[] { KF.ECOLE, KF.TRANSPORT }, 210000, 4, false)]
-    public void CustomerWantsTwoKeyFactorsHisPriceAndHisRooms(KF[] factors, int price, int rooms, bool good)
+    [InlineData(new[] { KF.ECOLE, KF.TRANSPORT }, 200000, 4, true)]
+    [InlineData(new[] { KF.ECOLE, KF.TRANSPORT }, 220000, 3, false)]
+    [InlineData(new[] { KF.ECOLE, KF.TRANSPORT }, 210000, 2, false)]
+    public void CustomerWantsTwoKeyFactorsAtMostHisPriceAndAtLeastHisRooms(KF[] factors, int price, int rooms, bool good)
     {
         var customer = new GameObject("Client").AddComponent<Customer>();
         var property = new GameObject("Bien").AddComponent<Property>();

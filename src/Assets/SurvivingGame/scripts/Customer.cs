@@ -91,7 +91,7 @@ public class Customer : MonoBehaviour
             }
         }
 
-        return count >= MinimumKeyFactorCount && p.GetPrice() == GetMaxPrice() && p.GetNrRooms() == GetMinNrRooms();
+        return count >= MinimumKeyFactorCount && p.GetPrice() <= GetMaxPrice() && p.GetNrRooms() >= GetMinNrRooms();
     }
 
     // Start is called before the first frame update

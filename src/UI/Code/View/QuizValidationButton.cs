@@ -119,7 +119,6 @@ public class QuizValidationButton : MonoBehaviour
                 {
                     Debug.LogError("Specific Logic");
                   SpecificLogic();
-                    Activate(SuccessPanel, true);
                 }
             }
             else
@@ -133,10 +132,6 @@ public class QuizValidationButton : MonoBehaviour
                 {
                     SpecificLogic();
                 }
-            }
-            if(isLast)
-            {
-                SpecificLogic();
             }
         }
     }

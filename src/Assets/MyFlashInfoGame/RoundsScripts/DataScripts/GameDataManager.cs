@@ -19,7 +19,7 @@ public class GameDataManager : MonoBehaviour
         {
             if(gameDataInstance == null)
             {
-                gameDataInstance = new GameDataManager();
+                gameDataInstance = FindObjectOfType<GameDataManager>();
             }
             return gameDataInstance;
         }
@@ -44,7 +44,7 @@ public class GameDataManager : MonoBehaviour
             SaveValueToPlayerPrefs(key,defaultValue);
         }
 
-        return 0;
+        return defaultValue;
     }
 
     public void AddValueToMainRound()
