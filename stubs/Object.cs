@@ -19,12 +19,7 @@ namespace UnityEngine
         // The first behaviour of that type on an active object.
         public static T FindObjectOfType<T>() where T : Object
         {
-            var behaviours = new List<MonoBehaviour>();
-            foreach (GameObject root in PlayerLoop.roots)
-            {
-                PlayerLoop.Collect(root, behaviours);
-            }
-            return behaviours.OfType<T>().FirstOrDefault();
+            return PlayerLoop.Behaviours().OfType<T>().FirstOrDefault();
         }
 
         public static void Destroy(Object obj)

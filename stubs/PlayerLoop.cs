@@ -36,11 +36,7 @@ namespace UnityEngine
             {
                 SceneManager.LoadPending();
             }
-            var behaviours = new List<MonoBehaviour>();
-            foreach (GameObject root in roots.ToList())
-            {
-                Collect(root, behaviours);
-            }
+            List<MonoBehaviour> behaviours = Behaviours();
             foreach (MonoBehaviour mb in behaviours.Where(b => b.enabledState && !b.started))
             {
                 mb.started = true;
@@ -60,7 +56,18 @@ namespace UnityEngine
             }
         }
 
-        internal static void Collect(GameObject go, List<MonoBehaviour> into)
+        // The behaviours on active objects, in hierarchy order.
+        internal static List<MonoBehaviour> Behaviours()
+        {
+            var behaviours = new List<MonoBehaviour>();
+            foreach (GameObject root in roots.ToList())
+            {
+                Collect(root, behaviours);
+            }
+            return behaviours;
+        }
+
+        private static void Collect(GameObject go, List<MonoBehaviour> into)
         {
             if (go.activeInHierarchy)
             {

@@ -82,10 +82,11 @@ public class RuleTests
         {
             Do(host, "toggle " + right, "click Valider", "click Suivant");
         }
+        TextWriter stderr = Console.Error;
         var log = new StringWriter();
         Console.SetError(log);
         Do(host, new[] { answer, "click Valider" }.Where(c => c != null).ToArray());
-        Console.SetError(new StreamWriter(Console.OpenStandardError()) { AutoFlush = true });
+        Console.SetError(stderr);
         Assert.True(Shows(host, panel));
         Assert.True(Shows(host, "Bilan3"));
         Assert.DoesNotContain("is null", log.ToString());
