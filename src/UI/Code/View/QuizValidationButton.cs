@@ -38,7 +38,6 @@ public class QuizValidationButton : MonoBehaviour
     private int MaxNumberOfCorrectQuestions = 4;
     #region Life Cycle Methods
 
-    [SerializeField]
     private void OnEnable()
     {
         if(isFirst)
