@@ -11,7 +11,6 @@ public class FirstTimeStartGame : MonoBehaviour
 
     void Start()
     {
-        float NewGameButtonPosition = FirstTimeNewGameButton.GetComponent<RectTransform>().anchoredPosition.x;
         if (PlayerPrefs.HasKey("HOUSE_INDEX")) 
         {
             ContinueButton.SetActive(true);
