@@ -27,7 +27,7 @@ public class SetHouseQuality : MonoBehaviour
                 break;
             case HouseQuality.Bad:
                 GameData.Instance.SetAcheteurQuizScore(1);
-                Debug.Log("House quality is BAD and Achet0eurQuizScore is " + GameData.Instance.AcheteurQuizScore);
+                Debug.Log("House quality is BAD and AcheteurQuizScore is " + GameData.Instance.AcheteurQuizScore);
                 break;
         }
     }

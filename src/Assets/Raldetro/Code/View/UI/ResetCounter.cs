@@ -5,6 +5,6 @@ public class ResetCounter : MonoBehaviour
     private void OnEnable()
     {
             AnswerValues.INCORRECT_COUNTER = 0;
-            Debug.Log("CORRECT COUNTER: " + AnswerValues.INCORRECT_COUNTER);
+            Debug.Log("INCORRECT COUNTER: " + AnswerValues.INCORRECT_COUNTER);
     }
 }
