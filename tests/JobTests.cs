@@ -5,11 +5,11 @@ using UnityEngine;
 using Xunit;
 using static Game;
 
-// One test a job of JOBS.md, played on the example's scene.
+// One test a job of the game, played on the example's scene.
 public class JobTests
 {
     [Fact]
-    public void Job01_LoginPanelAfterTheDelayThenTheRightPasswordOpensTheStart()
+    public void LoginPanelAfterTheDelayThenTheRightPasswordOpensTheStart()
     {
         double before = PlayerLoop.Time;
         Host host = Start();
@@ -29,7 +29,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job02_NewGameStartsAtFiveSellersAndContinueLoadsTheSave()
+    public void NewGameStartsAtFiveSellersAndContinueLoadsTheSave()
     {
         Host host = NewGame();
         Assert.Contains("Vendeurs: 5", host.Screen());
@@ -42,7 +42,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job03_CountersShowAndSaveWhatIsAddedAndTaken()
+    public void CountersShowAndSaveWhatIsAddedAndTaken()
     {
         Host host = NewGame();
         Do(host, AcceptDupont);
@@ -60,7 +60,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job04_CategoryAtZeroShowsTheInfoAndAClickedOneItsOtherButton()
+    public void CategoryAtZeroShowsTheInfoAndAClickedOneItsOtherButton()
     {
         Host host = NewGame();
         Do(host, "click OuvrirAcheteurs");
@@ -75,7 +75,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job05_HouseListInGroupsOfFourAddsRemovesSavesAndResets()
+    public void HouseListInGroupsOfFourAddsRemovesSavesAndResets()
     {
         Host host = NewGame();
         Do(host, "click OuvrirVendeurs");
@@ -93,7 +93,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job06_ReportRefuseAndAcceptAHouse()
+    public void ReportRefuseAndAcceptAHouse()
     {
         Host host = NewGame();
         int accepted = MainMenuActionsAndStaticValues.MandatsStaticValue;
@@ -121,7 +121,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job07_AcceptedHouseBecomesAMandateThatIsSavedAndLoaded()
+    public void AcceptedHouseBecomesAMandateThatIsSavedAndLoaded()
     {
         Host host = NewGame();
         Do(host, "click OuvrirVendeurs", "click MaisonLeroy", "click Accepter", "click Retour", "click OuvrirMandats");
@@ -136,7 +136,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job08_BuyersInGroupsOfTwoAddRemoveSaveAndLoad()
+    public void BuyersInGroupsOfTwoAddRemoveSaveAndLoad()
     {
         Host host = NewGame();
         Do(host, AcceptDupont);
@@ -155,7 +155,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job09_MatchingPropertyPleasesTheBuyerAndAWrongOneDisappoints()
+    public void MatchingPropertyPleasesTheBuyerAndAWrongOneDisappoints()
     {
         Host host = NewGame();
         Do(host, AcceptDupont);
@@ -179,7 +179,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job10_ToggleQuizAnswersNoneWrongRightThenShowsThePoints()
+    public void ToggleQuizAnswersNoneWrongRightThenShowsThePoints()
     {
         Host host = NewGame();
         Do(host, "click QuizVendeur", "click Lire", "click Lire", "click Lire", "click Commencer", "click Valider");
@@ -200,7 +200,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job11_QuizScoreGivesTheSellersOpinionAfterItsDelayAndRoundsAreSaved()
+    public void QuizScoreGivesTheSellersOpinionAfterItsDelayAndRoundsAreSaved()
     {
         Host host = NewGame();
         SellerQuiz(host, 0);
@@ -220,7 +220,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job12_FlashInfoAndCompromisShowTheQuizOfTheCurrentRound()
+    public void FlashInfoAndCompromisShowTheQuizOfTheCurrentRound()
     {
         Host host = NewGame();
         int points = AnswerValues.CORRECT_COUNTER;
@@ -244,7 +244,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job13_JsonQuizShowsTheFileAndChecksTheCurrentQuestion()
+    public void JsonQuizShowsTheFileAndChecksTheCurrentQuestion()
     {
         Host host = NewGame();
         Do(host, "click Formation");
@@ -258,7 +258,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job14_PanelHelpersMoveBetweenPanelsAfterTheirDelays()
+    public void PanelHelpersMoveBetweenPanelsAfterTheirDelays()
     {
         Host host = NewGame();
         Do(host, "click OuvrirVendeurs", "click MaisonDupont", "click Refuser");
@@ -276,7 +276,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job15_NoSellerAndNoMandateEndsTheGame()
+    public void NoSellerAndNoMandateEndsTheGame()
     {
         Host host = NewGame();
         Do(host, "click OuvrirVendeurs");
